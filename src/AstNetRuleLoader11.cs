@@ -85,11 +85,11 @@ namespace Autodesk.AdvanceSteel.DotNetHelper
 
         /// <summary>
         /// Scans every type, so when several share the guid the last one listed wins; when none
-        /// match, the first type of the assembly is returned instead, and an empty array throws.
+        /// match, null is returned.
         /// </summary>
         static Type GetTypeWithGuid(Type[] types, Guid guidToSearch)
         {
-            Type null_ = types[0];
+            Type null_ = null;
 
             foreach (Type type in types)
             {

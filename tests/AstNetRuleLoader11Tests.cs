@@ -51,5 +51,6 @@ public class AstNetRuleLoader11Tests
     {
         Assert.Throws<FileNotFoundException>(() => loader.GetRule("missing.dll", typeof(SampleRule).GUID));
         Assert.ThrowsAny<Exception>(() => loader.GetNSAModule(dll, typeof(NoParameterlessConstructor).GUID));
+        Assert.ThrowsAny<Exception>(() => loader.GetRule(dll, Guid.NewGuid()));
     }
 }
