@@ -89,17 +89,17 @@ namespace Autodesk.AdvanceSteel.DotNetHelper
         /// </summary>
         static Type GetTypeWithGuid(Type[] types, Guid guidToSearch)
         {
-            Type null_ = null;
+            Type matchingType = null;
 
             foreach (Type type in types)
             {
                 // Type.GUID reflects the GuidAttribute when present, otherwise a generated value.
                 if (type.GUID == guidToSearch)
                 {
-                    null_ = type;
+                    matchingType = type;
                 }
             }
-            return null_;
+            return matchingType;
         }
 
         #endregion
