@@ -47,8 +47,8 @@ namespace Autodesk.AdvanceSteel.DotNetHelper
                 Type type = GetTypeWithGuid(ASAssemblyLocator.LoadFromAssemblyPath(ruleFullPathDllName).GetTypes(), ruleGuid);
 
                 // call rule constructor
-                ConstructorInfo info = type.GetConstructor(new Type[0] { });
-                createdObject = info.Invoke(new object[0] { });
+                ConstructorInfo info = type.GetConstructor(Type.EmptyTypes);
+                createdObject = info.Invoke(Array.Empty<object>());
             }
             catch (Exception e)
             {
@@ -72,8 +72,8 @@ namespace Autodesk.AdvanceSteel.DotNetHelper
                 Type type = GetTypeWithGuid(ASAssemblyLocator.LoadFromAssemblyPath(nsaModuleFullPathDllName).GetTypes(), nsaModuleGuid);
 
                 // call module constructor
-                ConstructorInfo info = type.GetConstructor(new Type[0] { });
-                createdObject = info.Invoke(new object[0] { });
+                ConstructorInfo info = type.GetConstructor(Type.EmptyTypes);
+                createdObject = info.Invoke(Array.Empty<object>());
             }
             catch (Exception e)
             {
